@@ -75,7 +75,7 @@ public static class Commands {
 
 	/// <summary>The object's state and position, and each component's public fields and properties.</summary>
 	static void Show(GameObject g) {
-		Console.WriteLine(g.name + (g.activeSelf ? " active" : " inactive") + " at " + g.transform.position);
+		Console.WriteLine(g.name + (g.activeSelf ? " active" : " inactive") + " at " + g.transform.position + " turned " + g.transform.localEulerAngles);
 		foreach (Component c in g.GetComponents<Component>()) {
 			var members = c.GetType().GetMembers(BindingFlags.Public | BindingFlags.Instance)
 				.Where(m => (m is FieldInfo || m is PropertyInfo p && p.GetIndexParameters().Length == 0) && !m.DeclaringType.IsAssignableFrom(typeof(MonoBehaviour)))

@@ -54,7 +54,7 @@ public class setHp : MonoBehaviour
         {
             // Played at the camera so the volume does not depend on where the pickup was.
             AudioSource.PlayClipAtPoint(healthClip, Camera.main.transform.position);
-            // Integer Random.Range excludes its maximum: with hp 40 this heals 30 to 39.
+            // Integer Random.Range excludes its maximum: with hp 40 this heals 30 to 49.
             other.gameObject.GetComponent<PlayerHealth>().setHp(hp + Random.Range(-10, 10));
             Destroy(gameObject);
         }

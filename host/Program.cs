@@ -46,7 +46,7 @@ public static class Commands {
 					Console.WriteLine(Usage);
 					break;
 			}
-		} catch (Exception e) when (e is IndexOutOfRangeException || e is FormatException || e is ArgumentException || e is TargetInvocationException) {
+		} catch (Exception e) {
 			Console.WriteLine("error: " + (e.InnerException ?? e).Message);
 		}
 		Engine.EndFrame();

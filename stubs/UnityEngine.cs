@@ -91,9 +91,7 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		public Transform transform { get { return gameObject.transform; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public AudioSource audio { get { return gameObject.audio; } }
-		public Animation animation { get { return gameObject.animation; } }
 		public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
 		internal Component Clone() { return (Component)MemberwiseClone(); }
 	}

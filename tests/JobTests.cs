@@ -141,7 +141,7 @@ public class JobTests : Play {
 		Assert.Equal("bear", Get<Image>("PlayerPicture").sprite.name);
 		Assert.Equal("100", Get<Text>("TargetPanel/HP").text);
 		Assert.Equal(100, Get<Slider>("TargetPanel/Health").value);
-		Put("Lion", 10, 0, 0);
+		Put("Lion", 7.5f, 0, 0);
 		Do("wait 0.1");
 		Assert.False(At("TargetPanel").activeSelf);
 		Assert.False(Get<AnimationControl>("Player/Model").isCheeting);
@@ -153,8 +153,11 @@ public class JobTests : Play {
 		Get<otherAnimalHealth>("Lion").health = -3;
 		Do("wait 0.1");
 		Assert.Equal("0", Get<Text>("TargetPanel/HP").text);
-		Put("Woman", 0, 0, -2);
+		Put("Lion", 10, 0, 0);
 		Do("wait 0.1");
+		Put("Woman", 0, 0, -5);
+		Do("wait 0.1");
+		Assert.Contains("sound woman", Printed);
 		Assert.Equal("Woman", Get<Text>("TargetPanel/Name").text);
 		Assert.Equal("woman", Get<Image>("TargetPanel/Picture").sprite.name);
 		Assert.Equal("100", Get<Text>("TargetPanel/HP").text);

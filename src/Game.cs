@@ -77,12 +77,13 @@ public class Game : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Level becomes one past the last threshold below currentExp. isFirstControl turns true at the
+	/// Level becomes one past the last threshold below currentExp, up to _exp.Length-1 so that
+	/// Update's _exp[level] stays in the table. isFirstControl turns true at the
 	/// first threshold that is not below, so the first pass only records oldLevel and loading a
 	/// saved total never plays the level-up effect.
 	/// </summary>
 	void calculateLevel(){
-		for(int i=0;i<_exp.Length;i++){
+		for(int i=0;i<_exp.Length-1;i++){
 			if(_exp[i]<currentExp){
 				level=i+1;
 			if(isFirstControl&&level>oldLevel){

@@ -152,8 +152,9 @@ public class selectAnimal : MonoBehaviour
         }
         else
         {
-            // With no animals the panel closes, but target keeps its last value.
+            // With no animals the panel closes and attack mode ends, but target keeps its last value.
             panelOpen(false);
+            currentAnimal.transform.GetChild(0).gameObject.GetComponent<AnimationControl>().isCheeting = false;
         }
 
     }

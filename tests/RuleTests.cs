@@ -8,8 +8,10 @@ public class RuleTests : Play {
 	[InlineData(401, 2)]
 	[InlineData(41180, 16)]
 	[InlineData(41181, 17)]
+	[InlineData(37915093, 53)]
 	public void Level_comes_from_the_exp_table(int exp, int level) {
 		Open(1, exp: exp);
+		Do("wait 0.1");
 		Assert.Equal(level, Get<Game>("Game").level);
 		for (int i = 1; i < Game._exp.Length; i++) Assert.True(Game._exp[i] > Game._exp[i - 1], "threshold " + i);
 	}

@@ -119,10 +119,9 @@ public class Game : MonoBehaviour {
 		GetComponent<CanvasControl>()._missionLevelPanel(false,3,"aa",5);
 			}
 		/************expControl******/
-	public void setExp(int _exp){
-		// Inside this method _exp is the parameter, not the threshold table. The saved total is
-		// raised and read back, then floored at 1.
-		PlayerPrefs.SetInt("currentExp", PlayerPrefs.GetInt("currentExp",1)+_exp);
+	public void setExp(int _amount){
+		// The saved total is raised and read back, then floored at 1.
+		PlayerPrefs.SetInt("currentExp", PlayerPrefs.GetInt("currentExp",1)+_amount);
 		currentExp=PlayerPrefs.GetInt("currentExp",1);
 		
 		if(currentExp<=0){
@@ -130,10 +129,10 @@ public class Game : MonoBehaviour {
 			PlayerPrefs.SetInt("currentExp", 1);	
 		}
 		if(_txtExp)
-			if(_exp>0)
-				_txtExp.text="+"+_exp+" Exp";
+			if(_amount>0)
+				_txtExp.text="+"+_amount+" Exp";
 			else
-				_txtExp.text=_exp+" Exp Lose";
+				_txtExp.text=_amount+" Exp Lose";
 		if(expText)
 			expText.animation.Play("expAnimation");
 		calculateLevel();

@@ -60,13 +60,13 @@ public class selectAnimal : MonoBehaviour
         currentAnimal = GameObject.FindWithTag("Player");
         if (otherAnimals.Length > 0)
         {
-            foreach (GameObject male in otherAnimals)
+            foreach (GameObject animal in otherAnimals)
             {
-                float tempDistance = Vector3.Distance(male.transform.position, currentAnimal.transform.position);
+                float tempDistance = Vector3.Distance(animal.transform.position, currentAnimal.transform.position);
                 if (tempDistance < tempMaxDistance)
                 {
                     tempMaxDistance = tempDistance;
-                    target = male.transform;
+                    target = animal.transform;
                 }
 
             }
@@ -198,9 +198,8 @@ public class selectAnimal : MonoBehaviour
 
                     if (otherAnimalHealth)
                     {
-                        // Converts startHp to float through its string form.
-                        otherAnimalHealth.maxValue = float.Parse(target.root.gameObject.GetComponent<otherAnimalHealth>().startHp + "");
-                        otherAnimalHealth.value = float.Parse(target.root.gameObject.GetComponent<otherAnimalHealth>().health + "");
+                        otherAnimalHealth.maxValue = target.root.gameObject.GetComponent<otherAnimalHealth>().startHp;
+                        otherAnimalHealth.value = target.root.gameObject.GetComponent<otherAnimalHealth>().health;
                     }
                     if (otherAnimalHPText)
                     {
@@ -240,8 +239,8 @@ public class selectAnimal : MonoBehaviour
 
                     if (otherAnimalHealth)
                     {
-                        otherAnimalHealth.maxValue = float.Parse(target.root.gameObject.GetComponent<humanHealth>().startHp + "");
-                        otherAnimalHealth.value = float.Parse(target.root.gameObject.GetComponent<humanHealth>().health + "");
+                        otherAnimalHealth.maxValue = target.root.gameObject.GetComponent<humanHealth>().startHp;
+                        otherAnimalHealth.value = target.root.gameObject.GetComponent<humanHealth>().health;
                     }
                     if (otherAnimalHPText)
                     {

@@ -154,7 +154,7 @@ public class AnimationControl : MonoBehaviour {
 			target = GameObject.Find("Game").GetComponent<selectAnimal>().target.root;
 			AudioSource.PlayClipAtPoint (swap, Camera.main.transform.position);
 			if(target)
-				target.gameObject.SendMessage("PlayerDamage",Mathf.Ceil(Random.Range(5,10)));
+				target.gameObject.SendMessage("PlayerDamage",Random.Range(5,10));
 		}
 		}else{
 			atack2Text.SetActive(true);
@@ -176,7 +176,7 @@ public class AnimationControl : MonoBehaviour {
 	/// result.
 	/// </summary>
 	public void ExplosionDamage(Vector3 center,int _count){
-		Collider[] hitColliders = Physics.OverlapSphere(center, attackRangeA); //distance kadar uzaklýktaki nesneleri toplar.
+		Collider[] hitColliders = Physics.OverlapSphere(center, attackRangeA); //distance kadar uzaklıktaki nesneleri toplar.
 		if(_count==0)
 			hitColliders= Physics.OverlapSphere(center, attackRangeA);
 		else if(_count==1)

@@ -204,7 +204,7 @@ public class ExtendedButtonControls : MonoBehaviour {
 		#if UNITY_ANDROID
 
 
-		ExtraFunc ();
+		RewardVote ();
 
 					Application.OpenURL ("https://play.google.com/store/apps/details?id=" + BundleId);
 				
@@ -224,7 +224,7 @@ public class ExtendedButtonControls : MonoBehaviour {
 	}
 
 
-	void ExtraFunc(){
+	void RewardVote(){
 
 
 		if (PlayerPrefs.GetInt ("voteClick", 0) == 0) {

@@ -32,10 +32,10 @@ public class cityObje : MonoBehaviour {
 		startPosition=transform;
 		
 		startpoisiton=transform.position;
-		eular=new Vector3(startPosition.localEulerAngles.x,startPosition.localEulerAngles.y,startPosition.localEulerAngles.z);
+		eular=startPosition.localEulerAngles;
 		
 		cstartpoisiton= transform.GetChild(0).localPosition;
-		ceular=new Vector3( transform.GetChild(0).localEulerAngles.x, transform.GetChild(0).localEulerAngles.y, transform.GetChild(0).localEulerAngles.z);
+		ceular=transform.GetChild(0).localEulerAngles;
 
 		// Kept so that after each reset the countdown restarts from this object's own delay.
 		startTime=time;

@@ -70,7 +70,7 @@ public static class Commands {
 		ParameterInfo[] p = m.GetParameters();
 		if (p.Length != args.Length) throw new ArgumentException(method + " takes " + p.Length + " values");
 		m.Invoke(target, p.Select((x, i) => typeof(Component).IsAssignableFrom(x.ParameterType)
-			? At(args[i]).GetComponent(x.ParameterType) : Engine.To(args[i], x.ParameterType)).ToArray());
+			? At(args[i]).GetComponent(x.ParameterType) : Convert.ChangeType(args[i], x.ParameterType, CultureInfo.InvariantCulture)).ToArray());
 	}
 
 	/// <summary>The object's state and position, and each component's public fields and properties.</summary>

@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Globalization;
 using System.Linq;
 using System.Reflection;
 
@@ -314,16 +313,11 @@ namespace UnityEngine {
 				methods[(type, name)] = m;
 			}
 			if (m == null) return;
-			ParameterInfo[] p = m.GetParameters();
 			try {
-				m.Invoke(c, p.Select((x, i) => To(args[i], x.ParameterType)).ToArray());
+				m.Invoke(c, args.Take(m.GetParameters().Length).ToArray());
 			} catch (TargetInvocationException e) {
 				Debug.Log("Exception in " + type.Name + "." + name + ": " + e.InnerException);
 			}
-		}
-
-		public static object To(object value, Type type) {
-			return type.IsInstanceOfType(value) ? value : Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
 		}
 	}
 }
